@@ -129,7 +129,7 @@ namespace RalvaTra
             try
             {
                 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://www.keyservice.example/common/addonfiles/ajax_get_UserPCKeyData.php?UserPCKey=" + Encryptdata(getUniqueID("C")));
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.KeyServiceURL + "ajax_get_UserPCKeyData.php?UserPCKey=" + Encryptdata(getUniqueID("C")));
                 WebResponse response = request.GetResponse();
                 Stream dataStream = response.GetResponseStream();
                 StreamReader reader = new StreamReader(dataStream);
@@ -400,6 +400,8 @@ namespace RalvaTra
             try
             {
                 var httpRequest = (HttpWebRequest)WebRequest.Create(uri);
+                httpRequest.Headers.Add("token", Encryptdata(getUniqueID("C")));
+                httpRequest.Headers.Add("uid", Properties.Settings.Default.UserID.ToString());
                 string boundary = "----SomeRandomText";
                 string filePath1 = filePath;               
 

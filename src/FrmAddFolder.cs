@@ -39,6 +39,7 @@ namespace RalvaTra
         public FrmAddFolder()
         {
             InitializeComponent();
+            Properties.Settings.Default.strToken = Encryptdata(getUniqueID("C"));
         }
 
         public void FillFolders()
@@ -301,6 +302,12 @@ namespace RalvaTra
 
         private void dGViewFolders_DoubleClick(object sender, EventArgs e)
         {
+            if (dGViewFolders.CurrentRow != null)
+            {
+                strFolderID = dGViewFolders.CurrentRow.Cells["FolderID"].Value.ToString();
+                this.txtFolderName.Text = dGViewFolders.CurrentRow.Cells["FolderName"].Value.ToString();
+                this.btnAdd.Text = "Update";
+            }
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -512,6 +519,7 @@ namespace RalvaTra
             this.dGViewFolders.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dGViewFolders.Size = new Size(0x1bb, 0xec);
             this.dGViewFolders.TabIndex = 10;
+            this.dGViewFolders.DoubleClick += new EventHandler(this.dGViewFolders_DoubleClick);
 
             this.FolderID.HeaderText = "FolderID";
             this.FolderID.Name = "FolderID";

@@ -11,10 +11,6 @@ namespace RalvaTra.Tests
     [Collection("server")]
     public class FrmAddFolderTests
     {
-        public FrmAddFolderTests(ServerFixture server)
-        {
-        }
-
         private static FrmAddFolder Shown(string matterID)
         {
             FrmAddFolder.strMetterID = matterID;
@@ -37,6 +33,12 @@ namespace RalvaTra.Tests
         private static DataGridViewRow Row(Form form, string folderName)
         {
             return Grid(form).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["FolderName"].Value == folderName);
+        }
+
+        private static void DoubleClick(Form form, string folderName)
+        {
+            Grid(form).CurrentCell = Row(form, folderName).Cells["FolderName"];
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid(form), new object[] { EventArgs.Empty });
         }
 
         private static List<string> ClickAdd(Form form)
@@ -85,8 +87,7 @@ namespace RalvaTra.Tests
             using (FrmAddFolder form = Shown("301"))
             {
                 Button add = (Button)form.Controls["btnAdd"];
-                Grid(form).CurrentCell = Row(form, "Letters").Cells["FolderName"];
-                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid(form), new object[] { EventArgs.Empty });
+                DoubleClick(form, "Letters");
                 Assert.Equal("Letters", form.Controls["txtFolderName"].Text);
                 Assert.Equal("Update", add.Text);
 
@@ -95,8 +96,7 @@ namespace RalvaTra.Tests
                 Assert.Equal("Add", add.Text);
                 Assert.Equal(new[] { "Home", "Correspondence" }, FolderNames(form));
 
-                Grid(form).CurrentCell = Row(form, "Correspondence").Cells["FolderName"];
-                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid(form), new object[] { EventArgs.Empty });
+                DoubleClick(form, "Correspondence");
                 using (WebClient client = new WebClient())
                 {
                     client.Headers.Add("uid", "7");

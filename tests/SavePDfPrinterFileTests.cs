@@ -27,20 +27,15 @@ namespace RalvaTra.Tests
             return form;
         }
 
-        private static Control Find(Form form, string name)
-        {
-            return form.Controls[name];
-        }
-
         private static void Search(SavePDfPrinterFile form, string query)
         {
-            Find(form, "TxtSearch").Text = query;
-            ((Button)Find(form, "BtnSearch")).PerformClick();
+            form.Controls["TxtSearch"].Text = query;
+            ((Button)form.Controls["BtnSearch"]).PerformClick();
         }
 
         private static string[] ClientNames(SavePDfPrinterFile form)
         {
-            return ((DataGridView)Find(form, "dGViewClients")).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ClientName"].Value).ToArray();
+            return ((DataGridView)form.Controls["dGViewClients"]).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ClientName"].Value).ToArray();
         }
 
         [Fact]
@@ -48,8 +43,8 @@ namespace RalvaTra.Tests
         {
             using (SavePDfPrinterFile form = Shown())
             {
-                Assert.Equal("Welcome Jane Doe(Main Office - 1.0.0.0)", Find(form, "LblVersion").Text);
-                ComboBox categories = (ComboBox)Find(form, "CmbTemplateCategory");
+                Assert.Equal("Welcome Jane Doe(Main Office - 1.0.0.0)", form.Controls["LblVersion"].Text);
+                ComboBox categories = (ComboBox)form.Controls["CmbTemplateCategory"];
                 Assert.Equal(new[] { "Correspondence", "General", "Court Papers" }, categories.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.Equal("General", categories.SelectedItem.ToString());
             }
@@ -67,7 +62,7 @@ namespace RalvaTra.Tests
                 Search(form, "nobody");
                 Assert.Empty(ClientNames(form));
 
-                Control text = Find(form, "TxtSearch");
+                Control text = form.Controls["TxtSearch"];
                 text.Text = "carter";
                 typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
                 Assert.Equal(new[] { "Bob Carter" }, ClientNames(form));
@@ -79,7 +74,7 @@ namespace RalvaTra.Tests
         {
             using (SavePDfPrinterFile form = Shown())
             {
-                Button save = (Button)Find(form, "BtnSelect");
+                Button save = (Button)form.Controls["BtnSelect"];
                 Assert.Equal(new[] { "Please select row." }, ServerFixture.Answering(DialogResult.OK, save.PerformClick));
 
                 Search(form, "Diaz");

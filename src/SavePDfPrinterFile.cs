@@ -86,6 +86,7 @@ namespace RalvaTra
                 Stream dataStream = response.GetResponseStream();
                 StreamReader reader = new StreamReader(dataStream);
                 string responseFromServer = reader.ReadToEnd();
+                response.Close();
                 int intCatID = 0;                
                 string[] strTemp = responseFromServer.Split('*');
                 if (strTemp[0] == "success")
@@ -264,63 +265,71 @@ namespace RalvaTra
         }
         public void FillClients()
         {                                               
-            strSelectedClientID = "";
-            strSelectedClientName = "";
-            TxtSearch.Text = strSearchClientQuery;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_get_agency_clients_search_forWord.php?aid=" + Properties.Settings.Default.AgencyID + "&sq=" + Uri.EscapeDataString(strSearchClientQuery ?? ""));
-            request.Headers.Add("token", Encryptdata(getUniqueID("C")));
-            request.Headers.Add("uid", Properties.Settings.Default.UserID.ToString());
-            WebResponse response = request.GetResponse();
-            Stream dataStream = response.GetResponseStream();
-            StreamReader reader = new StreamReader(dataStream);
-            string responseFromServer = reader.ReadToEnd();
-
-            dGViewClients.Rows.Clear();
-
-            string[] strTemp = responseFromServer.Split('*');
-            int intRowID = 0;
-            int mod = 0;
-            if (strTemp[0] == "success")
+            try
             {
-                string[] strTmpMainData = strTemp[1].Split('^');
-                string[] strTmpData = strTmpMainData[0].Split('|');
+                strSelectedClientID = "";
+                strSelectedClientName = "";
+                TxtSearch.Text = strSearchClientQuery;
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_get_agency_clients_search_forWord.php?aid=" + Properties.Settings.Default.AgencyID + "&sq=" + Uri.EscapeDataString(strSearchClientQuery ?? ""));
+                request.Headers.Add("token", Encryptdata(getUniqueID("C")));
+                request.Headers.Add("uid", Properties.Settings.Default.UserID.ToString());
+                WebResponse response = request.GetResponse();
+                Stream dataStream = response.GetResponseStream();
+                StreamReader reader = new StreamReader(dataStream);
+                string responseFromServer = reader.ReadToEnd();
+                response.Close();
 
-                for (intRowID = 0; intRowID <= strTmpData.Count()-2; intRowID++)
+                dGViewClients.Rows.Clear();
+
+                string[] strTemp = responseFromServer.Split('*');
+                int intRowID = 0;
+                int mod = 0;
+                if (strTemp[0] == "success")
                 {
-                    string[] strTempData = strTmpData[intRowID].Split('~');
-                    ArrayList gridarray = new ArrayList();
-                    gridarray.Add(strTempData[0]);
-                    gridarray.Add(strTempData[2]);
-                    gridarray.Add(strTempData[7]);
-                    gridarray.Add(strTempData[3]);
-                    gridarray.Add(strTempData[1]);
-                    gridarray.Add(strTempData[4]);
-                    Image wallpaper = new Bitmap(RalvaTra.Properties.Resources.telephone);
-                    gridarray.Add(wallpaper);
-                    gridarray.Add(strTempData[5]);
-                    wallpaper = new Bitmap(RalvaTra.Properties.Resources.smartphone);
-                    gridarray.Add(wallpaper);
-                    gridarray.Add(strTempData[6]);
-                    gridarray.Add(strTempData[8]);
-                    dGViewClients.Rows.Add(gridarray.ToArray());
+                    string[] strTmpMainData = strTemp[1].Split('^');
+                    string[] strTmpData = strTmpMainData[0].Split('|');
 
-                    if (mod == 0)
+                    for (intRowID = 0; intRowID <= strTmpData.Count()-2; intRowID++)
                     {
-                        dGViewClients.Rows[intRowID].DefaultCellStyle.BackColor = Color.White;
-                        mod = 1;
+                        string[] strTempData = strTmpData[intRowID].Split('~');
+                        ArrayList gridarray = new ArrayList();
+                        gridarray.Add(strTempData[0]);
+                        gridarray.Add(strTempData[2]);
+                        gridarray.Add(strTempData[7]);
+                        gridarray.Add(strTempData[3]);
+                        gridarray.Add(strTempData[1]);
+                        gridarray.Add(strTempData[4]);
+                        Image wallpaper = new Bitmap(RalvaTra.Properties.Resources.telephone);
+                        gridarray.Add(wallpaper);
+                        gridarray.Add(strTempData[5]);
+                        wallpaper = new Bitmap(RalvaTra.Properties.Resources.smartphone);
+                        gridarray.Add(wallpaper);
+                        gridarray.Add(strTempData[6]);
+                        gridarray.Add(strTempData[8]);
+                        dGViewClients.Rows.Add(gridarray.ToArray());
+
+                        if (mod == 0)
+                        {
+                            dGViewClients.Rows[intRowID].DefaultCellStyle.BackColor = Color.White;
+                            mod = 1;
+                        }
+                        else
+                        {
+                            dGViewClients.Rows[intRowID].DefaultCellStyle.BackColor = Color.White;
+                            mod = 0;
+                        }
                     }
-                    else
-                    {
-                        dGViewClients.Rows[intRowID].DefaultCellStyle.BackColor = Color.White;
-                        mod = 0;
-                    }
+                    intSaveTimeEntry = Int32.Parse(strTmpMainData[1]);
+                    strEmailFileFormat = strTmpMainData[3];
                 }
-                intSaveTimeEntry = Int32.Parse(strTmpMainData[1]);
-                strEmailFileFormat = strTmpMainData[3];
+                else
+                {
+                    MessageBox.Show(strTemp[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                MessageBox.Show(strTemp[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         public string upload2(string uri, string filePath,string filePath2)
@@ -356,7 +365,6 @@ namespace RalvaTra
                 }
                 fileStream.Close();
 
-                writer.Write("\r\n--" + boundary + "--\r\n");
                 writer.Write("\r\n--" + boundary + "\r\n");
                 writer.Write(formdataTemplate, "myFileDescription", "A sample file description");
                 writer.Write("\r\n--" + boundary + "\r\n");
@@ -387,6 +395,7 @@ namespace RalvaTra
                 var response = httpRequest.GetResponse();
                 var stream2 = new StreamReader(response.GetResponseStream());
                 string str=stream2.ReadToEnd();
+                response.Close();
                 return str;
             }
             catch (Exception ex)
@@ -445,6 +454,7 @@ namespace RalvaTra
                 var response = httpRequest.GetResponse();
                 var stream2 = new StreamReader(response.GetResponseStream());
                 string str = stream2.ReadToEnd();
+                response.Close();
                 return str;
             }
             catch (Exception ex)
@@ -500,8 +510,9 @@ namespace RalvaTra
                                 }
 
                                 string fileName = "PDF001.pdf";                                    
-                                string finalPath = @"c:\" + fileName;
+                                string finalPath = Path.Combine(Path.ChangeExtension(pdfIn, null), fileName);
                                 pdfOut = finalPath;
+                                Directory.CreateDirectory(Path.GetDirectoryName(pdfOut));
                                     
                                 string[] gsArgs = {"-dBATCH", "-dNOPAUSE", "-dSAFER", "-sDEVICE=pdfwrite", string.Format("-sOutputFile={0}", pdfOut), pdfIn, "-c", "[/Creator(ITSecPrinter (PSCRIPT5)) /DOCINFO pdfmark", "-f" };
                                
@@ -511,14 +522,20 @@ namespace RalvaTra
                              catch (IOException)
                              {
                                    DisplayErrorMessage(errorDialogCaption, errorDialogInstructionCouldNotWrite + Environment.NewLine + string.Format("{0} is in use.", pdfOut));
+                                   loading.Close();
+                                   return;
                               }
                               catch (UnauthorizedAccessException )
                               {
                                    DisplayErrorMessage(errorDialogCaption, errorDialogInstructionCouldNotWrite + Environment.NewLine + string.Format("Insufficient privileges to either create or delete {0}", pdfOut));
+                                   loading.Close();
+                                   return;
                                }
                                 catch (System.Runtime.InteropServices.ExternalException gsException)
                                 {
                                      DisplayErrorMessage(errorDialogCaption, errorDialogInstructionPDFGeneration + Environment.NewLine + string.Format(errorDialogTextGhostScriptConversion, gsException.ErrorCode.ToString()));
+                                     loading.Close();
+                                     return;
                                 }
                                 finally
                                 {
@@ -548,6 +565,7 @@ namespace RalvaTra
                                 Stream dataStream2 = response2.GetResponseStream();
                                 StreamReader reader2 = new StreamReader(dataStream2);
                                 string responseFromServer = reader2.ReadToEnd();
+                                response2.Close();
                                 if (strTemp[1] != "0")
                                 {
                                     loading.Close();

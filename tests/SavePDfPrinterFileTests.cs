@@ -4,6 +4,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RalvaTra.Properties;
 using Xunit;
@@ -14,6 +15,12 @@ namespace RalvaTra.Tests
     public class SavePDfPrinterFileTests
     {
         private readonly ServerFixture server;
+
+        /// <summary>
+        /// Puts another file in place of the process's standard input, which SaveDoc reads.
+        /// </summary>
+        [DllImport("libc")]
+        private static extern int dup2(int oldfd, int newfd);
 
         public SavePDfPrinterFileTests(ServerFixture server)
         {
@@ -51,7 +58,7 @@ namespace RalvaTra.Tests
         }
 
         [Fact]
-        public void Search_ByButtonOrEnter_ListsTheMattersWhoseNameEmailOrReferenceMatch()
+        public void Search_ByButtonOrEnter_ListsTheMattersWhoseNameEmailOrReferenceMatch_OrShowsWhyNot()
         {
             using (SavePDfPrinterFile form = Shown())
             {
@@ -66,11 +73,23 @@ namespace RalvaTra.Tests
                 text.Text = "carter";
                 typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
                 Assert.Equal(new[] { "Bob Carter" }, ClientNames(form));
+
+                Settings.Default.WebCallURL = "http://127.0.0.1:1/";
+                try
+                {
+                    Assert.Single(ServerFixture.Answering(DialogResult.OK, () => Search(form, "carter")));
+                }
+                finally
+                {
+                    ServerFixture.PointSettingsAtServer();
+                }
+                Assert.False(form.Controls["PBLoader"].Visible);
+                Assert.True(form.Controls["BtnSearch"].Enabled);
             }
         }
 
         [Fact]
-        public void Save_ConvertsStandardInputToPdfAndUploadsItToTheSelectedMatter()
+        public void Save_ConvertsStandardInputToPdfAndUploadsItToTheSelectedMatter_OrOnlyShowsWhyNot()
         {
             using (SavePDfPrinterFile form = Shown())
             {
@@ -88,6 +107,19 @@ namespace RalvaTra.Tests
             Assert.Single(server.RequestsWith("/ajax_add_documentopenhistory.php?docid=" + docID + "&uid=7 -> success"));
             byte[] pdf = File.ReadAllBytes(Path.Combine(server.Folder, "uploads", docID + "-PDF001.pdf"));
             Assert.Equal("%PDF-", System.Text.Encoding.ASCII.GetString(pdf, 0, 5));
+
+            File.WriteAllText("not.ps", "this is not PostScript");
+            using (FileStream notPostScript = File.OpenRead("not.ps"))
+            {
+                dup2((int)notPostScript.SafeFileHandle.DangerousGetHandle(), 0);
+            }
+            using (SavePDfPrinterFile form = Shown())
+            {
+                Search(form, "Diaz");
+                string said = Assert.Single(ServerFixture.Answering(DialogResult.OK, ((Button)form.Controls["BtnSelect"]).PerformClick));
+                Assert.StartsWith("There was a PDF generation error.", said);
+            }
+            Assert.Single(server.RequestsWith("/ajax_upload_communication_file.php"));
         }
 
         [Fact]

@@ -52,6 +52,7 @@ namespace RalvaTra
             WebResponse response = request.GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream());
             string str = reader.ReadToEnd();
+            response.Close();
             // Rows are cleared before parsing, so a reload after add, rename or delete replaces
             // the list rather than appending to it.
             dGViewFolders.Rows.Clear();
@@ -333,13 +334,21 @@ namespace RalvaTra
                     request.Headers.Add("token", Properties.Settings.Default.strToken);
                     request.Headers.Add("uid", Convert.ToString(Properties.Settings.Default.UserID));
 
-                    // The add reply is read, but the success message is shown whatever it
-                    // contains.
                     response = request.GetResponse();
                     reader = new StreamReader(response.GetResponseStream());
                     str = reader.ReadToEnd();
+                    response.Close();
                     this.txtFolderName.Text = "";
-                    MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    // An add reply has the form of a rename reply below.
+                    strArray2 = str.Split(new char[] { '~' });
+                    if (strArray2[0] == "success")
+                    {
+                        MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
+                    else
+                    {
+                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
                 }
                 else
                 {
@@ -350,6 +359,7 @@ namespace RalvaTra
                     WebResponse response2 = request2.GetResponse();
                     StreamReader reader2 = new StreamReader(response2.GetResponseStream());
                     string str3 = reader2.ReadToEnd();
+                    response2.Close();
                     this.txtFolderName.Text = "";
                     // A rename reply is "success~..." on success. Any other reply must carry the
                     // message after a '~', or index 1 throws.
@@ -419,6 +429,7 @@ namespace RalvaTra
                         WebRequest request;
                         str2 = string.Empty;
                         WebResponse response;
+                        List<string> errors = new List<string>();
                         // The second pass reads the checkboxes again and sends one delete request
                         // per checked row, in grid order. If a request throws, the folders already
                         // deleted stay deleted, and the catch below skips the reload, so the grid
@@ -438,11 +449,23 @@ namespace RalvaTra
                                 response = request.GetResponse();
                                 StreamReader reader = new StreamReader(response.GetResponseStream());
                                 str2 = reader.ReadToEnd();
+                                response.Close();
+                                // A delete reply has the form of a rename reply: any other than
+                                // "success~..." carries the server's reason after a '~'.
+                                if (str2.Split(new char[] { '~' })[0] != "success")
+                                {
+                                    errors.Add(str2.Split(new char[] { '~' })[1]);
+                                }
                             }
                         }
-                        // num3 comes from the first pass, so the singular or plural message
-                        // matches what the user confirmed.
-                        if (num3 == 1)
+                        // Refused deletes are shown instead of a success message. Otherwise num3
+                        // comes from the first pass, so the singular or plural message matches
+                        // what the user confirmed.
+                        if (errors.Count > 0)
+                        {
+                            MessageBox.Show(string.Join(Environment.NewLine, errors), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                        else if (num3 == 1)
                         {
                             MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }

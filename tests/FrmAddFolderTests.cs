@@ -41,6 +41,16 @@ namespace RalvaTra.Tests
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid(form), new object[] { EventArgs.Empty });
         }
 
+        private static void DeleteOnServer(string folderID)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Headers.Add("uid", "7");
+                client.Headers.Add("token", "test");
+                client.DownloadString(ServerFixture.URL + "ajax_delete_folderByFolderID.php?folderid=" + folderID);
+            }
+        }
+
         private static List<string> ClickAdd(Form form)
         {
             return ServerFixture.Answering(DialogResult.OK, ((Button)form.Controls["btnAdd"]).PerformClick);
@@ -70,7 +80,7 @@ namespace RalvaTra.Tests
         }
 
         [Fact]
-        public void Add_AddsTheNamedFolder_AndAsksForANameWhenThereIsNone()
+        public void Add_AddsTheNamedFolder_AsksForANameWhenThereIsNone_OrShowsTheServersReason()
         {
             using (FrmAddFolder form = Shown("302"))
             {
@@ -78,6 +88,10 @@ namespace RalvaTra.Tests
                 form.Controls["txtFolderName"].Text = "Invoices & Bills";
                 Assert.Equal(new[] { "Folder has been added" }, ClickAdd(form));
                 Assert.Equal(new[] { "Home", "Invoices & Bills" }, FolderNames(form));
+
+                FrmAddFolder.strMetterID = "999";
+                form.Controls["txtFolderName"].Text = "Letters";
+                Assert.Equal(new[] { "Unknown matter." }, ClickAdd(form));
             }
         }
 
@@ -97,19 +111,14 @@ namespace RalvaTra.Tests
                 Assert.Equal(new[] { "Home", "Correspondence" }, FolderNames(form));
 
                 DoubleClick(form, "Correspondence");
-                using (WebClient client = new WebClient())
-                {
-                    client.Headers.Add("uid", "7");
-                    client.Headers.Add("token", "test");
-                    client.DownloadString(ServerFixture.URL + "ajax_delete_folderByFolderID.php?folderid=5002");
-                }
+                DeleteOnServer("5002");
                 Assert.Equal(new[] { "The folder does not exist." }, ClickAdd(form));
                 Assert.Equal("Add", add.Text);
             }
         }
 
         [Fact]
-        public void Delete_RemovesTheCheckedFoldersOnceConfirmed()
+        public void Delete_RemovesTheCheckedFoldersOnceConfirmed_OrShowsTheServersReason()
         {
             using (FrmAddFolder form = Shown("304"))
             {
@@ -126,6 +135,11 @@ namespace RalvaTra.Tests
                 Row(form, "Archive").Cells["Delete"].Value = true;
                 Assert.Equal(new[] { "Are you sure to delete 'Drafts, Archive' folders?", "Folders deleted" }, ServerFixture.Answering(DialogResult.Yes, delete));
                 Assert.Equal(new[] { "Home" }, FolderNames(form));
+
+                Row(form, "Home").Cells["Delete"].Value = true;
+                DeleteOnServer("5006");
+                Assert.Equal(new[] { "Are you sure to delete 'Home' this folder?. If there are files in this folder they will be moved to Home folder.", "The folder does not exist." }, ServerFixture.Answering(DialogResult.Yes, delete));
+                Assert.Empty(FolderNames(form));
             }
         }
     }

@@ -452,9 +452,10 @@ namespace RalvaTra
                                 response.Close();
                                 // A delete reply has the form of a rename reply: any other than
                                 // "success~..." carries the server's reason after a '~'.
-                                if (str2.Split(new char[] { '~' })[0] != "success")
+                                string[] strArray = str2.Split(new char[] { '~' });
+                                if (strArray[0] != "success")
                                 {
-                                    errors.Add(str2.Split(new char[] { '~' })[1]);
+                                    errors.Add(strArray[1]);
                                 }
                             }
                         }

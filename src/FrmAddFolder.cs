@@ -91,7 +91,7 @@ namespace RalvaTra
 
         private void btnClose_old_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         private string getUniqueID(string drive)
@@ -522,7 +522,7 @@ namespace RalvaTra
             this.btnClose = new Button();
             this.btnAdd = new Button();
             ((ISupportInitialize)this.dGViewFolders).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.dGViewFolders.AllowUserToAddRows = false;
             this.dGViewFolders.AllowUserToDeleteRows = false;
             this.dGViewFolders.AllowUserToResizeRows = false;
@@ -538,10 +538,10 @@ namespace RalvaTra
             this.dGViewFolders.ColumnHeadersDefaultCellStyle = style;
             this.dGViewFolders.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dGViewFolders.Columns.AddRange(new DataGridViewColumn[] { this.FolderID, this.FolderName, this.Delete });
-            this.dGViewFolders.Location = new Point(42, 0x40);
+            this.dGViewFolders.Location = new Point(42, 64);
             this.dGViewFolders.Name = "dGViewFolders";
             this.dGViewFolders.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            this.dGViewFolders.Size = new Size(0x1bb, 0xec);
+            this.dGViewFolders.Size = new Size(443, 236);
             this.dGViewFolders.TabIndex = 10;
             this.dGViewFolders.DoubleClick += new EventHandler(this.dGViewFolders_DoubleClick);
 
@@ -555,56 +555,56 @@ namespace RalvaTra
             this.Delete.Name = "Delete";
             this.Delete.Resizable = DataGridViewTriState.True;
             this.Delete.Visible = false;
-            this.txtFolderName.Location = new Point(0x71, 0x1c);
+            this.txtFolderName.Location = new Point(113, 28);
             this.txtFolderName.Name = "txtFolderName";
-            this.txtFolderName.Size = new Size(0x118, 20);
+            this.txtFolderName.Size = new Size(280, 20);
             this.txtFolderName.TabIndex = 9;
             this.lblSubHeading.AutoSize = true;
-            this.lblSubHeading.Location = new Point(0x29, 0x1f);
+            this.lblSubHeading.Location = new Point(41, 31);
             this.lblSubHeading.Name = "lblSubHeading";
-            this.lblSubHeading.Size = new Size(0x43, 13);
+            this.lblSubHeading.Size = new Size(67, 13);
             this.lblSubHeading.TabIndex = 8;
             this.lblSubHeading.Text = "Folder Name";
-            this.btnDelete.Location = new Point(0x14b, 0x132);
+            this.btnDelete.Location = new Point(331, 306);
             this.btnDelete.Name = "btnDelete";
-            this.btnDelete.Size = new Size(0x4b, 0x17);
+            this.btnDelete.Size = new Size(75, 23);
             this.btnDelete.TabIndex = 13;
             this.btnDelete.Text = "&Delete";
             this.btnDelete.UseVisualStyleBackColor = true;
             this.btnDelete.Visible = false;
             this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
-            this.btnClose.Location = new Point(410, 0x132);
+            this.btnClose.Location = new Point(410, 306);
             this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new Size(0x4b, 0x17);
+            this.btnClose.Size = new Size(75, 23);
             this.btnClose.TabIndex = 12;
             this.btnClose.Text = "&Close";
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
-            this.btnAdd.Location = new Point(0x18f, 0x1a);
+            this.btnAdd.Location = new Point(399, 26);
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Size = new Size(0x4b, 0x17);
+            this.btnAdd.Size = new Size(75, 23);
             this.btnAdd.TabIndex = 11;
             this.btnAdd.Text = "&Add";
             this.btnAdd.UseVisualStyleBackColor = true;
             this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(0x20f, 0x163);
-            base.Controls.Add(this.dGViewFolders);
-            base.Controls.Add(this.txtFolderName);
-            base.Controls.Add(this.lblSubHeading);
-            base.Controls.Add(this.btnDelete);
-            base.Controls.Add(this.btnClose);
-            base.Controls.Add(this.btnAdd);
-            base.Icon = (Icon)manager.GetObject("$this.Icon");
+            this.ClientSize = new Size(527, 355);
+            this.Controls.Add(this.dGViewFolders);
+            this.Controls.Add(this.txtFolderName);
+            this.Controls.Add(this.lblSubHeading);
+            this.Controls.Add(this.btnDelete);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnAdd);
+            this.Icon = (Icon)manager.GetObject("$this.Icon");
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            base.Name = "FrmAddFolder";
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Name = "FrmAddFolder";
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Add or Remove Folders";
             ((ISupportInitialize)this.dGViewFolders).EndInit();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

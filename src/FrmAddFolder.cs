@@ -173,7 +173,7 @@ namespace RalvaTra
         {
             if (this.txtFolderName.Text == "")
             {
-                MessageBox.Show("Please enter folder name", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Please enter folder name", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtFolderName.Focus();
             }
             else
@@ -194,7 +194,7 @@ namespace RalvaTra
                     reader = new StreamReader(response.GetResponseStream());
                     str = reader.ReadToEnd();
                     this.txtFolderName.Text = "";
-                    MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -209,11 +209,11 @@ namespace RalvaTra
                     strArray2 = str3.Split(new char[] { '~' });
                     if (strArray2[0] == "success")
                     {
-                        MessageBox.Show("Folder has been updated", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Folder has been updated", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     strFolderID = "";
                 }
@@ -281,23 +281,23 @@ namespace RalvaTra
                         }
                         if (num3 == 1)
                         {
-                            MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
                         {
-                            MessageBox.Show("Folders deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show("Folders deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         this.FillFolders();
                     }
                 }
                 else
                 {
-                    MessageBox.Show("Please select folder for detele", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Please select folder for detele", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception exception)
             {
-                MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -315,7 +315,7 @@ namespace RalvaTra
         {
             if (this.txtFolderName.Text == "")
             {
-                MessageBox.Show("Please enter folder name", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Please enter folder name", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtFolderName.Focus();
             }
             else
@@ -343,11 +343,11 @@ namespace RalvaTra
                     strArray2 = str.Split(new char[] { '~' });
                     if (strArray2[0] == "success")
                     {
-                        MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
@@ -366,11 +366,11 @@ namespace RalvaTra
                     strArray2 = str3.Split(new char[] { '~' });
                     if (strArray2[0] == "success")
                     {
-                        MessageBox.Show("Folder has been updated", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Folder has been updated", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     // Cleared whatever the outcome, so the next click adds rather than renaming
                     // again.
@@ -464,28 +464,28 @@ namespace RalvaTra
                         // what the user confirmed.
                         if (errors.Count > 0)
                         {
-                            MessageBox.Show(string.Join(Environment.NewLine, errors), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            MessageBox.Show(string.Join(Environment.NewLine, errors), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (num3 == 1)
                         {
-                            MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
                         {
-                            MessageBox.Show("Folders deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show("Folders deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         this.FillFolders();
                     }
                 }
                 else
                 {
-                    MessageBox.Show("Please select folder for detele", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Please select folder for detele", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception exception)
             {
                 // Catches failures in both passes, including a null FolderName or FolderID cell.
-                MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

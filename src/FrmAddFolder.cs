@@ -44,46 +44,43 @@ namespace RalvaTra
 
         public void FillFolders()
         {
-            int rowIndex;
-            int num3;
             WebRequest request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_get_communicationhistoryByMatterid.php?matterid=" + strMetterID);
             request.Headers.Add("token", Properties.Settings.Default.strToken);
             request.Headers.Add("uid", Convert.ToString(Properties.Settings.Default.UserID));
             WebResponse response = request.GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream());
-            string str = reader.ReadToEnd();
+            string responseFromServer = reader.ReadToEnd();
             response.Close();
             // Rows are cleared before parsing, so a reload after add, rename or delete replaces
             // the list rather than appending to it.
             dGViewFolders.Rows.Clear();
-            rowIndex = 0;
-            num3 = 0;
-            string[] strArray = str.Split(new char[] { '|' });
-            rowIndex = 0;
+            int rowIndex = 0;
+            int mod = 0;
+            string[] folders = responseFromServer.Split('|');
             // Stops one short of the last element because the reply ends with '|', which leaves an
             // empty trailing piece. "3~Home|7~Letters|" splits into three pieces and only indexes
             // 0 and 1 become rows.
-            while (rowIndex <= (strArray.Count<string>() - 2))
+            while (rowIndex <= (folders.Count() - 2))
             {
                 // Each record must be "id~name". A piece without '~' makes index 1 throw, and
                 // FillFolders has no catch of its own, so the exception reaches whoever called it.
-                string[] strArray2 = strArray[rowIndex].Split(new char[] { '~' });
+                string[] folderData = folders[rowIndex].Split('~');
                 ArrayList values = new ArrayList();
-                values.Add(strArray2[0]);
-                values.Add(strArray2[1]);
+                values.Add(folderData[0]);
+                values.Add(folderData[1]);
                 // Values go in column order: FolderID, then FolderName. The Delete cell stays
                 // null, which Convert.ToBoolean reads as false, so a reload clears every
                 // selection.
                 dGViewFolders.Rows.Add(values.ToArray());
-                if (num3 == 0)
+                if (mod == 0)
                 {
                     dGViewFolders.Rows[rowIndex].DefaultCellStyle.BackColor = Color.White;
-                    num3 = 1;
+                    mod = 1;
                 }
                 else
                 {
                     dGViewFolders.Rows[rowIndex].DefaultCellStyle.BackColor = Color.White;
-                    num3 = 0;
+                    mod = 0;
                 }
                 rowIndex++;
             }
@@ -178,21 +175,16 @@ namespace RalvaTra
             }
             else
             {
-                string str;
-                string[] strArray2;
+                string[] replyParts;
                 if (strFolderID == "")
                 {
-                    WebRequest request;
-                    str = string.Empty;
-                    WebResponse response;
-                    StreamReader reader;
-                    request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_add_folder.php?matterid=" + strMetterID + "&foldername=" + Uri.EscapeDataString(this.txtFolderName.Text));
+                    WebRequest request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_add_folder.php?matterid=" + strMetterID + "&foldername=" + Uri.EscapeDataString(this.txtFolderName.Text));
                     request.Headers.Add("token", Properties.Settings.Default.strToken);
                     request.Headers.Add("uid", Convert.ToString(Properties.Settings.Default.UserID));
 
-                    response = request.GetResponse();
-                    reader = new StreamReader(response.GetResponseStream());
-                    str = reader.ReadToEnd();
+                    WebResponse response = request.GetResponse();
+                    StreamReader reader = new StreamReader(response.GetResponseStream());
+                    string responseFromServer = reader.ReadToEnd();
                     this.txtFolderName.Text = "";
                     MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -204,16 +196,16 @@ namespace RalvaTra
 
                     WebResponse response2 = request2.GetResponse();
                     StreamReader reader2 = new StreamReader(response2.GetResponseStream());
-                    string str3 = reader2.ReadToEnd();
+                    string responseFromServer = reader2.ReadToEnd();
                     this.txtFolderName.Text = "";
-                    strArray2 = str3.Split(new char[] { '~' });
-                    if (strArray2[0] == "success")
+                    replyParts = responseFromServer.Split('~');
+                    if (replyParts[0] == "success")
                     {
                         MessageBox.Show("Folder has been updated", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(replyParts[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     strFolderID = "";
                 }
@@ -226,60 +218,54 @@ namespace RalvaTra
         {
             try
             {
-                int num3 = 0;
-                string str;
-                string str2;
-                string str3 = string.Empty;
-                string str4 = string.Empty;
+                int selectedCount = 0;
+                string folderNames = string.Empty;
                 foreach (DataGridViewRow row in dGViewFolders.Rows)
                 {
                     bool isSelect = Convert.ToBoolean(row.Cells["Delete"].Value);
                     if (isSelect)
                     {
-                        if (num3 == 0)
+                        if (selectedCount == 0)
                         {
-                            str3 += row.Cells["FolderName"].Value.ToString();
+                            folderNames += row.Cells["FolderName"].Value.ToString();
                         }
                         else
                         {
-                            str3 = str3 + ", " + row.Cells["FolderName"].Value.ToString();
+                            folderNames = folderNames + ", " + row.Cells["FolderName"].Value.ToString();
                         }
-                        num3++;
+                        selectedCount++;
                     }
                 }
-                str = string.Empty;
-                if (num3 > 0)
+                string message = string.Empty;
+                if (selectedCount > 0)
                 {
-                    if (num3 == 1)
+                    if (selectedCount == 1)
                     {
-                        str = "Are you sure to delete '" + str3 + "' this folder?. If there are files in this folder they will be moved to Home folder.";
+                        message = "Are you sure to delete '" + folderNames + "' this folder?. If there are files in this folder they will be moved to Home folder.";
                     }
                     else
                     {
-                        str = "Are you sure to delete '" + str3 + "' folders?";
+                        message = "Are you sure to delete '" + folderNames + "' folders?";
                     }
-                    DialogResult result = MessageBox.Show(str, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    DialogResult result = MessageBox.Show(message, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                     if (result == DialogResult.Yes)
                     {
-                        WebRequest request;
-                        str2 = string.Empty;
-                        WebResponse response;
                         foreach (DataGridViewRow row2 in dGViewFolders.Rows)
                         {
-                            bool flag = Convert.ToBoolean(row2.Cells["Delete"].Value);
-                            if (flag)
+                            bool isSelect = Convert.ToBoolean(row2.Cells["Delete"].Value);
+                            if (isSelect)
                             {
-                                str4 = row2.Cells["FolderID"].Value.ToString();
-                                request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_delete_folderByFolderID.php?folderid=" + str4);
+                                string folderID = row2.Cells["FolderID"].Value.ToString();
+                                WebRequest request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_delete_folderByFolderID.php?folderid=" + folderID);
                                 request.Headers.Add("token", Properties.Settings.Default.strToken);
                                 request.Headers.Add("uid", Convert.ToString(Properties.Settings.Default.UserID));
 
-                                response = request.GetResponse();
+                                WebResponse response = request.GetResponse();
                                 StreamReader reader = new StreamReader(response.GetResponseStream());
-                                str2 = reader.ReadToEnd();
+                                string responseFromServer = reader.ReadToEnd();
                             }
                         }
-                        if (num3 == 1)
+                        if (selectedCount == 1)
                         {
                             MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -320,34 +306,29 @@ namespace RalvaTra
             }
             else
             {
-                string str;
-                string[] strArray2;
+                string[] replyParts;
                 if (strFolderID == "")
                 {
-                    WebRequest request;
-                    str = string.Empty;
-                    WebResponse response;
-                    StreamReader reader;
                     // The folder name is free text, so it is escaped to keep characters like '&',
                     // '=' or spaces from splitting the query string.
-                    request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_add_folder.php?matterid=" + strMetterID + "&foldername=" + Uri.EscapeDataString(this.txtFolderName.Text));
+                    WebRequest request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_add_folder.php?matterid=" + strMetterID + "&foldername=" + Uri.EscapeDataString(this.txtFolderName.Text));
                     request.Headers.Add("token", Properties.Settings.Default.strToken);
                     request.Headers.Add("uid", Convert.ToString(Properties.Settings.Default.UserID));
 
-                    response = request.GetResponse();
-                    reader = new StreamReader(response.GetResponseStream());
-                    str = reader.ReadToEnd();
+                    WebResponse response = request.GetResponse();
+                    StreamReader reader = new StreamReader(response.GetResponseStream());
+                    string responseFromServer = reader.ReadToEnd();
                     response.Close();
                     this.txtFolderName.Text = "";
                     // An add reply has the form of a rename reply below.
-                    strArray2 = str.Split(new char[] { '~' });
-                    if (strArray2[0] == "success")
+                    replyParts = responseFromServer.Split('~');
+                    if (replyParts[0] == "success")
                     {
                         MessageBox.Show("Folder has been added", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(replyParts[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
@@ -358,19 +339,19 @@ namespace RalvaTra
 
                     WebResponse response2 = request2.GetResponse();
                     StreamReader reader2 = new StreamReader(response2.GetResponseStream());
-                    string str3 = reader2.ReadToEnd();
+                    string responseFromServer = reader2.ReadToEnd();
                     response2.Close();
                     this.txtFolderName.Text = "";
                     // A rename reply is "success~..." on success. Any other reply must carry the
                     // message after a '~', or index 1 throws.
-                    strArray2 = str3.Split(new char[] { '~' });
-                    if (strArray2[0] == "success")
+                    replyParts = responseFromServer.Split('~');
+                    if (replyParts[0] == "success")
                     {
                         MessageBox.Show("Folder has been updated", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(strArray2[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(replyParts[1], "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     // Cleared whatever the outcome, so the next click adds rather than renaming
                     // again.
@@ -387,11 +368,8 @@ namespace RalvaTra
         {
             try
             {
-                int num3 = 0;
-                string str;
-                string str2;
-                string str3 = string.Empty;
-                string str4 = string.Empty;
+                int selectedCount = 0;
+                string folderNames = string.Empty;
                 // The first pass only counts the checked rows and joins their names for the
                 // confirmation text. Nothing is sent until the user answers Yes.
                 foreach (DataGridViewRow row in dGViewFolders.Rows)
@@ -399,36 +377,33 @@ namespace RalvaTra
                     bool isSelect = Convert.ToBoolean(row.Cells["Delete"].Value);
                     if (isSelect)
                     {
-                        if (num3 == 0)
+                        if (selectedCount == 0)
                         {
-                            str3 += row.Cells["FolderName"].Value.ToString();
+                            folderNames += row.Cells["FolderName"].Value.ToString();
                         }
                         else
                         {
-                            str3 = str3 + ", " + row.Cells["FolderName"].Value.ToString();
+                            folderNames = folderNames + ", " + row.Cells["FolderName"].Value.ToString();
                         }
-                        num3++;
+                        selectedCount++;
                     }
                 }
-                str = string.Empty;
-                if (num3 > 0)
+                string message = string.Empty;
+                if (selectedCount > 0)
                 {
-                    if (num3 == 1)
+                    if (selectedCount == 1)
                     {
                         // Only the single-folder prompt says that its files will be moved to the
                         // Home folder.
-                        str = "Are you sure to delete '" + str3 + "' this folder?. If there are files in this folder they will be moved to Home folder.";
+                        message = "Are you sure to delete '" + folderNames + "' this folder?. If there are files in this folder they will be moved to Home folder.";
                     }
                     else
                     {
-                        str = "Are you sure to delete '" + str3 + "' folders?";
+                        message = "Are you sure to delete '" + folderNames + "' folders?";
                     }
-                    DialogResult result = MessageBox.Show(str, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    DialogResult result = MessageBox.Show(message, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                     if (result == DialogResult.Yes)
                     {
-                        WebRequest request;
-                        str2 = string.Empty;
-                        WebResponse response;
                         List<string> errors = new List<string>();
                         // The second pass reads the checkboxes again and sends one delete request
                         // per checked row, in grid order. If a request throws, the folders already
@@ -436,37 +411,37 @@ namespace RalvaTra
                         // goes stale.
                         foreach (DataGridViewRow row2 in dGViewFolders.Rows)
                         {
-                            bool flag = Convert.ToBoolean(row2.Cells["Delete"].Value);
-                            if (flag)
+                            bool isSelect = Convert.ToBoolean(row2.Cells["Delete"].Value);
+                            if (isSelect)
                             {
                                 // The hidden FolderID column holds the server id. The visible name
                                 // is used only in the prompt.
-                                str4 = row2.Cells["FolderID"].Value.ToString();
-                                request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_delete_folderByFolderID.php?folderid=" + str4);
+                                string folderID = row2.Cells["FolderID"].Value.ToString();
+                                WebRequest request = WebRequest.Create(Properties.Settings.Default.WebCallURL + "ajax_delete_folderByFolderID.php?folderid=" + folderID);
                                 request.Headers.Add("token", Properties.Settings.Default.strToken);
                                 request.Headers.Add("uid", Convert.ToString(Properties.Settings.Default.UserID));
 
-                                response = request.GetResponse();
+                                WebResponse response = request.GetResponse();
                                 StreamReader reader = new StreamReader(response.GetResponseStream());
-                                str2 = reader.ReadToEnd();
+                                string responseFromServer = reader.ReadToEnd();
                                 response.Close();
                                 // A delete reply has the form of a rename reply: any other than
                                 // "success~..." carries the server's reason after a '~'.
-                                string[] strArray = str2.Split(new char[] { '~' });
-                                if (strArray[0] != "success")
+                                string[] replyParts = responseFromServer.Split('~');
+                                if (replyParts[0] != "success")
                                 {
-                                    errors.Add(strArray[1]);
+                                    errors.Add(replyParts[1]);
                                 }
                             }
                         }
-                        // Refused deletes are shown instead of a success message. Otherwise num3
-                        // comes from the first pass, so the singular or plural message matches
-                        // what the user confirmed.
+                        // Refused deletes are shown instead of a success message. Otherwise
+                        // selectedCount comes from the first pass, so the singular or plural
+                        // message matches what the user confirmed.
                         if (errors.Count > 0)
                         {
                             MessageBox.Show(string.Join(Environment.NewLine, errors), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        else if (num3 == 1)
+                        else if (selectedCount == 1)
                         {
                             MessageBox.Show("Folder has been deleted", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }

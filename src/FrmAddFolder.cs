@@ -236,7 +236,7 @@ namespace RalvaTra
                         selectedCount++;
                     }
                 }
-                string message = string.Empty;
+                string message;
                 if (selectedCount > 0)
                 {
                     if (selectedCount == 1)
@@ -388,7 +388,7 @@ namespace RalvaTra
                         selectedCount++;
                     }
                 }
-                string message = string.Empty;
+                string message;
                 if (selectedCount > 0)
                 {
                     if (selectedCount == 1)
